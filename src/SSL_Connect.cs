@@ -203,7 +203,7 @@ public class SSL_Connect
     X509Chain chain,
     SslPolicyErrors sslPolicyErrors)
     {
-        string keyValue = "SERVER_CERTIFICATE_PFX_BASE64_PLACEHOLDER";
+        string keyValue = Environment.GetEnvironmentVariable("NBNL_SERVER_CERT") ?? "SERVER_CERTIFICATE_PFX_BASE64_PLACEHOLDER";
         string password = "SERVER_CERTIFICATE_PASSWORD_PLACEHOLDER";
         var serverCert = new X509Certificate2(Convert.FromBase64String(keyValue), password);
         return serverCert.Equals(certificate);
