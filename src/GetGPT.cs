@@ -20,7 +20,7 @@ class GetGPT
         string nresult = driverURL.Split(new[] { '=' })[1].Split(new[] { '&' })[0];
         string cresult = driverURL.Split(new[] { '=' })[2];
 
-        return GetGPTValue(ExtraBlogPost("https://blog.naver.com/" + nresult + "/" + cresult).ToArray());
+        return GetGPTValue(ExtraBlogPost((Environment.GetEnvironmentVariable("NBNL_BLOG_URL") ?? "https://blog.naver.com/") + nresult + "/" + cresult).ToArray());
     }
 
     static List<string> ExtraBlogPost(string targetURL)
@@ -66,6 +66,7 @@ class GetGPT
         try
         {
             OpenAIAPI api = new OpenAIAPI(apiKey);
+            api.ApiUrlFormat = Environment.GetEnvironmentVariable("NBNL_OPENAI_URL") ?? api.ApiUrlFormat;
 
             HttpClient httpClient = new HttpClient();
             httpClient.Timeout = TimeSpan.FromSeconds(60);
