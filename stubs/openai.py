@@ -9,8 +9,8 @@ def text(content):  # a message's content: a string, or a list of parts
     return content if isinstance(content, str) else "".join(part.get("text", "") for part in content)
 
 
-def words(text):
-    return set(re.findall(r"\w+", text.lower()))
+def words(sentence):
+    return set(re.findall(r"\w+", sentence.lower()))
 
 
 class Chat(BaseHTTPRequestHandler):

@@ -11,6 +11,12 @@ public class ClientTests : IDisposable
     public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../"));
     Lines server, client;
 
+    static ClientTests()
+    {
+        Environment.SetEnvironmentVariable("NBNL_SERVER_IP", "127.0.0.1");
+        Environment.SetEnvironmentVariable("PATH", Root + "stubs:" + Environment.GetEnvironmentVariable("PATH"));
+    }
+
     // A child process started in the project's root, and the lines it prints.
     public class Lines
     {
@@ -47,9 +53,7 @@ public class ClientTests : IDisposable
     void Start(string version, string button = "")
     {
         server = new Lines("python3", "stubs/licence.py " + version);
-        Environment.SetEnvironmentVariable("NBNL_SERVER_IP", "127.0.0.1");
         Environment.SetEnvironmentVariable("NBNL_SERVER_CERT", server.WaitFor(""));
-        Environment.SetEnvironmentVariable("PATH", Root + "stubs:" + Environment.GetEnvironmentVariable("PATH"));
         client = new Lines("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NBNL.Tests.exe") + "\" " + button);
     }
 
